@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Attach to an orthographic camera; each call changes orthographicSize by a fixed 0.0035.
+/// </summary>
+public class CameraZoom : MonoBehaviour
+{
+    private Transform tf;
+    private Camera cam;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        tf = this.gameObject.GetComponent<Transform>();
+        cam = this.gameObject.GetComponent<Camera>();
+    }
+    /// <summary>
+    /// Callers run this once per frame, so the total zoom depends on the frame count.
+    /// </summary>
+    public void zoomIn()
+    {
+        cam.orthographicSize -= 0.0035f;
+        
+    }
+    /// <summary>
+    /// Reverses exactly one zoomIn step.
+    /// </summary>
+    public void zoomReset()
+    {
+        cam.orthographicSize += 0.0035f;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+using Leap;
+using System.Linq;
+using UnityEngine.SceneManagement;
+using System;
+
+/// <summary>
+/// Holding two fingers for over 2.5 seconds changes the pose and plays a sound; it does not touch
+/// the gauge.
+/// </summary>
+public class StateChange2 : MonoBehaviour
+{
+    float seconds;
+    public AudioClip sound1;
+    AudioSource audioSource;
+    private Controller controller;
+    private Finger[] fingers;
+    private bool[] isGripFingers;
+    Animator anim;
+
+    // Use this for initialization
+    void Start()
+    {
+        audioSource = GetComponent<AudioSource>();
+        // Animatorのコンポーネントを取得
+        anim = GetComponent<Animator>();
+        this.controller = new Controller();
+        this.fingers = new Finger[5];
+        this.isGripFingers = new bool[5];
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // This runs in Update, so the hold timer counts real frame time.
+        var frame = this.controller.Frame(0);
+        if (frame.Hands.Count != 0)
+        {
+            var hands = frame.Hands;
+            this.fingers = hands[0].Fingers.ToArray();
+            this.isGripFingers = Array.ConvertAll(this.fingers, (i) =>
+            {
+                return i.IsExtended;
+            });
+
+            // trueがいくつあるか数える
+            var num = this.isGripFingers.Count(n => n);
+
+            if (num == 2)
+            {
+                seconds += Time.deltaTime;
+                if (seconds > 2.5)
+                {
+                    // Resetting the timer makes a held gesture fire again every 2.5 seconds.
+                    seconds = 0;
+                    anim.SetTrigger("change2");
+                    audioSource.PlayOneShot(sound1);
+
+                }
+
+            }
+            else
+            {
+
+                // The timer is not reset here, so hold time carries over between broken gestures.
+                anim.SetTrigger("return2");
+            }
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using UnityEngine;
+using Leap;
+using UnityEngine.SceneManagement;
+
+public class StateChange_i5 : MonoBehaviour
+{
+    float seconds,tmp2;
+    GameObject gameobject;
+    GameObject refObj;
+    public AudioClip sound1;
+
+    void OnMotion()
+
+    {
+        anim.SetTrigger("specialchange");
+    }
+
+    void OnSound()
+    {
+        audioSource.PlayOneShot(sound1);
+    }
+    void OnReturnScene()
+    {
+        SceneManager.LoadScene("girl");
+    }
+    void OnZoomOut()
+    {
+        refObj.GetComponent<CameraZoom_i1>().zoomIn();
+    }
+
+    private AudioSource audioSource;
+    Animator anim;
+    // Use this for initialization
+    void Start()
+    {
+        seconds = 0f;
+        this.refObj = GameObject.Find("Main Camera");
+        this.gameobject = GameObject.Find("Slider");
+        audioSource = GetComponent<AudioSource>();
+        // Animatorのコンポーネントを取得
+        anim = GetComponent<Animator>();
+
+
+
+        // This sets the SliderControll_t01 flag, so the first Update starts the special motion.
+        SliderControll_t01.OnSpecialMotion = true;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        seconds += Time.deltaTime;
+        if (seconds < 2f)
+        {
+            // tmp2 follows the elapsed time during the first 2 seconds while the camera nudges
+            // right each frame.
+            tmp2 = seconds;
+            refObj.GetComponent<CameraZoom_i1>().zoomReset();
+        }
+
+        // While tmp2 is above zero, each frame schedules another left nudge 4 seconds later and
+        // counts tmp2 down.
+        if (tmp2 > 0f)
+        {
+            Invoke("OnZoomOut",4.0f);
+            tmp2 -= Time.deltaTime;
+        }
+
+        // The flag is used only once, so every later frame sends specialreturn.
+        if (SliderControll_t01.OnSpecialMotion)
+        {
+            anim.SetTrigger("specialchange");
+       
+            SliderControll_t01.OnSpecialMotion = false;
+            // Returns to the girl scene 10 seconds after the motion starts.
+            Invoke("OnReturnScene", 10.0f);
+            
+        }
+        else
+        {
+            anim.SetTrigger("specialreturn");
+            
+
+
+        }
+
+
+
+
+
+
+    }
+}
