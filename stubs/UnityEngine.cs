@@ -18,7 +18,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         /// <summary>What a player would see or hear, one entry each, in order.</summary>
         public static readonly List<string> Recorded = new List<string>();
-        public static int FrameCount;
+        static int FrameCount;
         public static double Now => FrameCount * (double)Time.deltaTime;
 
         internal static readonly List<GameObject> Objects = new List<GameObject>();
