@@ -57,6 +57,15 @@ public class GameTests
         Assert.Equal("scene loaded: " + scene, Engine.Recorded.Last());
     }
 
+    /// <summary>The scene loads that many seconds from now, not a frame before.</summary>
+    static void LoadsAfter(double seconds, string scene)
+    {
+        Run(seconds - 0.02);
+        Assert.DoesNotContain(Engine.Recorded, e => e.StartsWith("scene loaded"));
+        Run(0.04);
+        Assert.True(Saw("scene loaded: " + scene));
+    }
+
     [Fact]
     public void StartUpSetsTheWindowAndLoadsTitle()
     {
@@ -118,10 +127,7 @@ public class GameTests
         Run(0.04);
         Assert.True(Saw("Character: sound StateChange5.sound1"));
         Assert.Equal(4.65f, camera.orthographicSize, 3);
-        Run(3.46);
-        Assert.DoesNotContain(Engine.Recorded, e => e.StartsWith("scene loaded"));
-        Run(0.04);
-        Assert.True(Saw("scene loaded: Main_t20"));
+        LoadsAfter(3.5, "Main_t20");
     }
 
     [Fact]
@@ -143,10 +149,7 @@ public class GameTests
         Run(0.04);
         Assert.True(Saw("Character: sound StateChange5_lannevo.sound1"));
         Assert.True(Saw("Character: sound Specialsound.audioClip1"));
-        Run(2.96);
-        Assert.DoesNotContain(Engine.Recorded, e => e.StartsWith("scene loaded"));
-        Run(0.04);
-        Assert.True(Saw("scene loaded: scene_lannevo"));
+        LoadsAfter(3, "scene_lannevo");
     }
 
     [Fact]
@@ -171,10 +174,7 @@ public class GameTests
         Assert.Equal(0f, Position("Character").x);
         Run(0.04);
         Assert.Equal(new Vector3(-3.5f, -1.8f, 0f), Position("Character"));
-        Run(2.74);
-        Assert.DoesNotContain(Engine.Recorded, e => e.StartsWith("scene loaded"));
-        Run(0.06);
-        Assert.True(Saw("scene loaded: girl"));
+        LoadsAfter(2.8, "girl");
     }
 
     [Fact]
@@ -247,10 +247,8 @@ public class GameTests
         Hold(5, max / 10 * 2.52);
         Assert.True(Saw("Slider: value " + max));
         Assert.Equal(0f, Gauge);
-        Hold(null, 2.96);
-        Assert.DoesNotContain(Engine.Recorded, e => e.StartsWith("scene loaded"));
-        Run(0.06);
-        Assert.True(Saw("scene loaded: " + special));
+        Controller.InView = null;
+        LoadsAfter(3, special);
     }
 
     [Fact]
