@@ -21,23 +21,23 @@ public class SEPlayer : MonoBehaviour
     void Update()
     {
         // 左キーが押されたら
-        if (Input.GetKey(KeyCode.LeftArrow))
+        if (Input.GetKeyDown(KeyCode.LeftArrow))
         {
             // 指定したAudioClipを鳴らします
             audioSource.PlayOneShot(sound1);
         }
         // 右キーが押されたら
-        if (Input.GetKey(KeyCode.RightArrow))
+        if (Input.GetKeyDown(KeyCode.RightArrow))
         {
             audioSource.PlayOneShot(sound2);
         }
         // 上キーが押されたら
-        if (Input.GetKey(KeyCode.UpArrow))
+        if (Input.GetKeyDown(KeyCode.UpArrow))
         {
             audioSource.PlayOneShot(sound3);
         }
         // 下キーが押されたら
-        if (Input.GetKey(KeyCode.DownArrow))
+        if (Input.GetKeyDown(KeyCode.DownArrow))
         {
             audioSource.PlayOneShot(sound4);
         }

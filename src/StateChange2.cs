@@ -62,7 +62,8 @@ public class StateChange2 : MonoBehaviour
             else
             {
 
-                // The timer is not reset here, so hold time carries over between broken gestures.
+                // Any other finger count restarts the hold.
+                seconds = 0;
                 anim.SetTrigger("return2");
             }
         }

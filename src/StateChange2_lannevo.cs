@@ -66,7 +66,8 @@ public class StateChange2_lannevo : MonoBehaviour
             else
             {
 
-                // The timer is not reset here, so hold time carries over between broken gestures.
+                // Any other finger count restarts the hold.
+                seconds = 0;
                 anim.SetTrigger("return2");
             }
         }

@@ -47,6 +47,7 @@ namespace UnityEngine
             var due = Invokes.Where(i => i.due <= Now + 1e-6).OrderBy(i => i.due).ToList();
             Invokes.RemoveAll(due.Contains);
             due.ForEach(i => Call(i.target, i.method));
+            Input.HeldBefore = Input.Held;
 
             if (pendingScene != null)
             {
@@ -176,8 +177,11 @@ namespace UnityEngine
     {
         /// <summary>The key held down, set by the host; null when none is.</summary>
         public static KeyCode? Held;
+        /// <summary>The key held at the end of the last frame.</summary>
+        internal static KeyCode? HeldBefore;
 
-        public static bool GetKey(KeyCode key) => Held == key;
+        /// <summary>True on the frame the key went down only.</summary>
+        public static bool GetKeyDown(KeyCode key) => Held == key && HeldBefore != key;
     }
 
     public static class Screen

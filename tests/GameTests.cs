@@ -203,7 +203,7 @@ public class GameTests
     }
 
     [Fact]
-    public void EachArrowKeyPlaysItsOwnClip()
+    public void EachArrowKeyPlaysItsOwnClipOncePerPress()
     {
         Load("Main_t20");
         var keys = new[] { KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.UpArrow, KeyCode.DownArrow };
@@ -211,7 +211,7 @@ public class GameTests
         {
             Engine.Recorded.Clear();
             Input.Held = keys[i];
-            Run(0.02);
+            Run(0.1);
             Assert.Equal($"Character: sound SEPlayer.sound{i + 1}", Engine.Recorded.Single(e => e.Contains("sound")));
         }
     }
@@ -265,15 +265,19 @@ public class GameTests
         Assert.True(Saw("Character: trigger change"));
     }
 
-    [Fact]
-    public void AnotherPoseRestartsTheHoldButStateChange2KeepsIt()
+    [Theory]
+    [InlineData("Main_t20")]
+    [InlineData("scene_lannevo")]
+    public void AnotherPoseRestartsTheHold(string scene)
     {
-        Load("Main_t20");
+        Load(scene);
         Hold(5, 1.5);
         Hold(2, 1.5);
         Hold(5, 1.5);
         Assert.False(Saw("Character: trigger change"));
         Hold(2, 1.1);
+        Assert.False(Saw("Character: trigger change2"));
+        Hold(2, 1.5);
         Assert.True(Saw("Character: trigger change2"));
     }
 
