@@ -11,7 +11,7 @@ public class HandRSP : MonoBehaviour
 {
     private Controller controller;
     private Finger[] fingers;
-    private bool[] isGripFingers;
+    private bool[] isExtendedFingers;
     public RSP rsp;
 
     private void Default(AnimationClip animation)
@@ -23,7 +23,7 @@ public class HandRSP : MonoBehaviour
     {
         this.controller = new Controller();
         this.fingers = new Finger[5];
-        this.isGripFingers = new bool[5];
+        this.isExtendedFingers = new bool[5];
     }
 
     // Update is called once per frame
@@ -35,14 +35,14 @@ public class HandRSP : MonoBehaviour
         {
             var hands = frame.Hands;
             this.fingers = hands[0].Fingers.ToArray();
-            this.isGripFingers = Array.ConvertAll(this.fingers, (i) =>
+            this.isExtendedFingers = Array.ConvertAll(this.fingers, (i) =>
             {
                 return i.IsExtended;
             });
-            Debug.Log(this.isGripFingers[0] + "," + this.isGripFingers[1] + "," + this.isGripFingers[2] + "," + this.isGripFingers[3] + "," + this.isGripFingers[4]);
+            Debug.Log(this.isExtendedFingers[0] + "," + this.isExtendedFingers[1] + "," + this.isExtendedFingers[2] + "," + this.isExtendedFingers[3] + "," + this.isExtendedFingers[4]);
 
             // trueがいくつあるか数える
-            var num = this.isGripFingers.Count(n => n);
+            var num = this.isExtendedFingers.Count(n => n);
             // 0 fingers is rock, 1 to 3 is scissors, and 4 or 5 is paper.
             if (num==0)
             {

@@ -16,7 +16,7 @@ public class StateChange2_lannevo : MonoBehaviour
     AudioSource audioSource;
     private Controller controller;
     private Finger[] fingers;
-    private bool[] isGripFingers;
+    private bool[] isExtendedFingers;
     Animator anim;
 
     // Use this for initialization
@@ -29,7 +29,7 @@ public class StateChange2_lannevo : MonoBehaviour
         anim = GetComponent<Animator>();
         this.controller = new Controller();
         this.fingers = new Finger[5];
-        this.isGripFingers = new bool[5];
+        this.isExtendedFingers = new bool[5];
     }
 
     // Update is called once per frame
@@ -41,13 +41,13 @@ public class StateChange2_lannevo : MonoBehaviour
         {
             var hands = frame.Hands;
             this.fingers = hands[0].Fingers.ToArray();
-            this.isGripFingers = Array.ConvertAll(this.fingers, (i) =>
+            this.isExtendedFingers = Array.ConvertAll(this.fingers, (i) =>
             {
                 return i.IsExtended;
             });
 
             // trueがいくつあるか数える
-            var num = this.isGripFingers.Count(n => n);
+            var num = this.isExtendedFingers.Count(n => n);
 
             if (num == 2)
             {

@@ -15,7 +15,7 @@ public class StateChange3_lannevo : MonoBehaviour
 
     Controller controller;
     Finger[] fingers;
-    bool[] isGripFingers;
+    bool[] isExtendedFingers;
     Animator anim;
 
     // Start is called before the first frame update
@@ -27,7 +27,7 @@ public class StateChange3_lannevo : MonoBehaviour
 
         controller = new Controller();
         fingers = new Finger[5];
-        isGripFingers = new bool[5];
+        isExtendedFingers = new bool[5];
     }
 
     // Update is called once per frame
@@ -45,10 +45,10 @@ public class StateChange3_lannevo : MonoBehaviour
             fingers = hand[0].Fingers.ToArray();
 
             //指5本の判定
-            isGripFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
+            isExtendedFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
             // Only an exact count of three passes; two or four extended fingers reset the timer
             // like any other pose.
-            if (System.Array.FindAll(isGripFingers, n=>n == true).Count() == 3)
+            if (System.Array.FindAll(isExtendedFingers, n=>n == true).Count() == 3)
             {
                 // Accumulates time while the pose holds, so 2.5 seconds needs about 125 fixed
                 // steps at the default 0.02 step.

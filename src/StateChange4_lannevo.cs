@@ -15,7 +15,7 @@ public class StateChange4_lannevo : MonoBehaviour
 
     Controller controller;
     Finger[] fingers;
-    bool[] isGripFingers;
+    bool[] isExtendedFingers;
     Animator anim;
 
     // Start is called before the first frame update
@@ -27,7 +27,7 @@ public class StateChange4_lannevo : MonoBehaviour
 
         controller = new Controller();
         fingers = new Finger[5];
-        isGripFingers = new bool[5];
+        isExtendedFingers = new bool[5];
     }
 
     // Update is called once per frame
@@ -45,10 +45,10 @@ public class StateChange4_lannevo : MonoBehaviour
             fingers = hand[0].Fingers.ToArray();
 
             //指5本の判定
-            isGripFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
+            isExtendedFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
             // Exactly one extended finger is required; a full fist with none extended fails and
             // resets the timer.
-            if (System.Array.FindAll(isGripFingers, n => n == true).Count() == 1)
+            if (System.Array.FindAll(isExtendedFingers, n => n == true).Count() == 1)
             {
                 // The timer only grows while the count stays at one; any other frame with a hand
                 // clears it.

@@ -15,7 +15,7 @@ public class StateChange_lannevo : MonoBehaviour
 
     Controller controller;
     Finger[] fingers;
-    bool[] isGripFingers;
+    bool[] isExtendedFingers;
     Animator anim;
 
     // Start is called before the first frame update
@@ -27,7 +27,7 @@ public class StateChange_lannevo : MonoBehaviour
 
         controller = new Controller();
         fingers = new Finger[5];
-        isGripFingers = new bool[5];
+        isExtendedFingers = new bool[5];
     }
 
     // Update is called once per frame
@@ -47,9 +47,9 @@ public class StateChange_lannevo : MonoBehaviour
             fingers = hand[0].Fingers.ToArray();
 
             //指5本の判定
-            isGripFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
+            isExtendedFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
             // Counts extended flags from the first hand only; a second hand is ignored.
-            if (System.Array.FindAll(isGripFingers, n=>n == true).Count() == 5)
+            if (System.Array.FindAll(isExtendedFingers, n=>n == true).Count() == 5)
             {
                 seconds += Time.deltaTime;
                 
