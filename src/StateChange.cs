@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class StateChange : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     float seconds;
@@ -23,7 +23,7 @@ public class StateChange : MonoBehaviour
     void Start()
     {
         // The scene needs an object named Slider that carries SliderControll_t01.
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -68,7 +68,7 @@ public class StateChange : MonoBehaviour
                     anim.SetTrigger("change");
                     audioSource.PlayOneShot(sound1);
 
-                    gameobject.GetComponent<SliderControll_t01>().OnGauge_inc();
+                    sliderObject.GetComponent<SliderControll_t01>().OnGauge_inc();
                     
 
                 }

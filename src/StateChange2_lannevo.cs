@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class StateChange2_lannevo : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     float seconds;
     public AudioClip sound1;
     AudioSource audioSource;
@@ -23,7 +23,7 @@ public class StateChange2_lannevo : MonoBehaviour
     void Start()
     {
         // The scene needs an object named Slider that carries SliderControll_lannevo.
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -58,7 +58,7 @@ public class StateChange2_lannevo : MonoBehaviour
                     seconds = 0;
                     anim.SetTrigger("change2");
                     audioSource.PlayOneShot(sound1);
-                    gameobject.GetComponent<SliderControll_lannevo>().OnGauge_dec();
+                    sliderObject.GetComponent<SliderControll_lannevo>().OnGauge_dec();
 
                 }
 

@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class StateChange3 : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     float seconds;
@@ -22,7 +22,7 @@ public class StateChange3 : MonoBehaviour
     void Start()
     {
         // The scene needs an object named Slider that carries SliderControll_t01.
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -65,7 +65,7 @@ public class StateChange3 : MonoBehaviour
                     seconds = 0;
                     anim.SetTrigger("change3");
                     audioSource.PlayOneShot(sound1);
-                    gameobject.GetComponent<SliderControll_t01>().OnGauge_inc();
+                    sliderObject.GetComponent<SliderControll_t01>().OnGauge_inc();
 
 
                 }

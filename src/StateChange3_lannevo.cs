@@ -8,7 +8,7 @@ using System.Linq;
 /// </summary>
 public class StateChange3_lannevo : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     float seconds;
@@ -21,7 +21,7 @@ public class StateChange3_lannevo : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         anim = GetComponent<Animator>();
 
@@ -61,7 +61,7 @@ public class StateChange3_lannevo : MonoBehaviour
                     seconds = 0f;
                     anim.SetTrigger("change3");
                     audioSource.PlayOneShot(sound1);
-                    gameobject.GetComponent<SliderControll_lannevo>().OnGauge_inc();
+                    sliderObject.GetComponent<SliderControll_lannevo>().OnGauge_inc();
                 }
             }
             else

@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class StateChange4 : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     float seconds;
@@ -23,7 +23,7 @@ public class StateChange4 : MonoBehaviour
     void Start()
     {
         // The scene needs an object named Slider that carries SliderControll_t01.
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -66,7 +66,7 @@ public class StateChange4 : MonoBehaviour
                     seconds = 0;
                     anim.SetTrigger("change4");
                     audioSource.PlayOneShot(sound1);
-                    gameobject.GetComponent<SliderControll_t01>().OnGauge_dec();
+                    sliderObject.GetComponent<SliderControll_t01>().OnGauge_dec();
 
 
                 }

@@ -5,8 +5,8 @@ using UnityEngine.SceneManagement;
 public class StateChange5 : MonoBehaviour
 {
     float seconds;
-    GameObject gameobject;
-    GameObject refObj;
+    GameObject sliderObject;
+    GameObject cameraObject;
     public AudioClip sound1;
 
     void OnMotion()
@@ -25,7 +25,7 @@ public class StateChange5 : MonoBehaviour
     }
     void OnZoomOut()
     {
-        refObj.GetComponent<CameraZoom>().zoomReset();
+        cameraObject.GetComponent<CameraZoom>().zoomReset();
     }
 
     private AudioSource audioSource;
@@ -34,8 +34,8 @@ public class StateChange5 : MonoBehaviour
     void Start()
     {
         seconds = 0f;
-        this.refObj = GameObject.Find("Main Camera");
-        this.gameobject = GameObject.Find("Slider");
+        this.cameraObject = GameObject.Find("Main Camera");
+        this.sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -54,7 +54,7 @@ public class StateChange5 : MonoBehaviour
         // 0.42 in total.
         if (seconds < 2f)
         {
-            refObj.GetComponent<CameraZoom>().zoomIn();
+            cameraObject.GetComponent<CameraZoom>().zoomIn();
         }
 
 

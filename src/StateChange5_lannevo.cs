@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class StateChange5_lannevo : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     Animator anim;
@@ -31,7 +31,7 @@ public class StateChange5_lannevo : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         anim = GetComponent<Animator>();
 

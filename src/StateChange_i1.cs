@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class StateChange_i1 : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     float seconds;
@@ -23,7 +23,7 @@ public class StateChange_i1 : MonoBehaviour
     void Start()
     {
         // The scene needs an object named Slider that carries SliderControll_i.
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -66,7 +66,7 @@ public class StateChange_i1 : MonoBehaviour
                     seconds = 0;
                     anim.SetTrigger("change");
                     audioSource.PlayOneShot(sound1);
-                    gameobject.GetComponent<SliderControll_i>().OnGauge_inc();
+                    sliderObject.GetComponent<SliderControll_i>().OnGauge_inc();
 
 
                 }

@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class StateChange_i4 : MonoBehaviour
 {
-    GameObject gameobject;
+    GameObject sliderObject;
     public AudioClip sound1;
     AudioSource audioSource;
     float seconds;
@@ -22,7 +22,7 @@ public class StateChange_i4 : MonoBehaviour
     void Start()
     {
         // The scene needs an object named Slider that carries SliderControll_i.
-        gameobject = GameObject.Find("Slider");
+        sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -65,7 +65,7 @@ public class StateChange_i4 : MonoBehaviour
                     seconds = 0;
                     anim.SetTrigger("angrychange");
                     audioSource.PlayOneShot(sound1);
-                    gameobject.GetComponent<SliderControll_i>().OnGauge_dec();
+                    sliderObject.GetComponent<SliderControll_i>().OnGauge_dec();
 
 
                 }

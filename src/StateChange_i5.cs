@@ -5,8 +5,8 @@ using UnityEngine.SceneManagement;
 public class StateChange_i5 : MonoBehaviour
 {
     float seconds,tmp2;
-    GameObject gameobject;
-    GameObject refObj;
+    GameObject sliderObject;
+    GameObject cameraObject;
     public AudioClip sound1;
 
     void OnMotion()
@@ -25,7 +25,7 @@ public class StateChange_i5 : MonoBehaviour
     }
     void OnZoomOut()
     {
-        refObj.GetComponent<CameraZoom_i1>().zoomIn();
+        cameraObject.GetComponent<CameraZoom_i1>().zoomIn();
     }
 
     private AudioSource audioSource;
@@ -34,8 +34,8 @@ public class StateChange_i5 : MonoBehaviour
     void Start()
     {
         seconds = 0f;
-        this.refObj = GameObject.Find("Main Camera");
-        this.gameobject = GameObject.Find("Slider");
+        this.cameraObject = GameObject.Find("Main Camera");
+        this.sliderObject = GameObject.Find("Slider");
         audioSource = GetComponent<AudioSource>();
         // Animatorのコンポーネントを取得
         anim = GetComponent<Animator>();
@@ -55,7 +55,7 @@ public class StateChange_i5 : MonoBehaviour
             // tmp2 follows the elapsed time during the first 2 seconds while the camera nudges
             // right each frame.
             tmp2 = seconds;
-            refObj.GetComponent<CameraZoom_i1>().zoomReset();
+            cameraObject.GetComponent<CameraZoom_i1>().zoomReset();
         }
 
         // While tmp2 is above zero, each frame schedules another left nudge 4 seconds later and
