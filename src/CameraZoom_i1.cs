@@ -24,8 +24,8 @@ public class CameraZoom_i1 : MonoBehaviour
     }
     public void zoomIn()
     {
-        Vector3 MoveRight = new Vector3(-0.5f, 0, 0);
-        cam.transform.position += MoveRight * Time.deltaTime;
+        Vector3 MoveLeft = new Vector3(-0.5f, 0, 0);
+        cam.transform.position += MoveLeft * Time.deltaTime;
 
     }
 

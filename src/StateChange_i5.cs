@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class StateChange_i5 : MonoBehaviour
 {
-    float seconds,tmp2;
+    float seconds,moveBackSeconds;
     GameObject sliderObject;
     GameObject cameraObject;
     public AudioClip sound1;
@@ -52,18 +52,18 @@ public class StateChange_i5 : MonoBehaviour
         seconds += Time.deltaTime;
         if (seconds < 2f)
         {
-            // tmp2 follows the elapsed time during the first 2 seconds while the camera nudges
-            // right each frame.
-            tmp2 = seconds;
+            // moveBackSeconds follows the elapsed time during the first 2 seconds while the camera
+            // nudges right each frame.
+            moveBackSeconds = seconds;
             cameraObject.GetComponent<CameraZoom_i1>().zoomReset();
         }
 
-        // While tmp2 is above zero, each frame schedules another left nudge 4 seconds later and
-        // counts tmp2 down.
-        if (tmp2 > 0f)
+        // While moveBackSeconds is above zero, each frame schedules another left nudge 4 seconds
+        // later and counts moveBackSeconds down.
+        if (moveBackSeconds > 0f)
         {
             Invoke("OnZoomOut",4.0f);
-            tmp2 -= Time.deltaTime;
+            moveBackSeconds -= Time.deltaTime;
         }
 
         // The flag is used only once, so every later frame sends specialreturn.
