@@ -41,10 +41,10 @@ public class StateChange4_lannevo : MonoBehaviour
         var frame = controller.Frame(0);
         if (frame.Hands.Count != 0)
         {
-            var hand = frame.Hands;
-            fingers = hand[0].Fingers.ToArray();
+            var hands = frame.Hands;
+            fingers = hands[0].Fingers.ToArray();
 
-            //指5本の判定
+            //指1本の判定
             isExtendedFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
             // Exactly one extended finger is required; a full fist with none extended fails and
             // resets the timer.

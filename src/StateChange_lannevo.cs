@@ -43,8 +43,8 @@ public class StateChange_lannevo : MonoBehaviour
         var frame = controller.Frame(0);
         if (frame.Hands.Count != 0)
         {
-            var hand = frame.Hands;
-            fingers = hand[0].Fingers.ToArray();
+            var hands = frame.Hands;
+            fingers = hands[0].Fingers.ToArray();
 
             //指5本の判定
             isExtendedFingers = System.Array.ConvertAll(fingers, i => i.IsExtended);
