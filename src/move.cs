@@ -11,14 +11,13 @@ public class move : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        var pos = transform.position; //現在の座標取得
         // Because this runs every frame, a new Move call is scheduled each frame; the snap starts
         // 7.2 seconds in and repeats from then on.
         Invoke("Move", 7.2f);
     }
     void Move()
     {
-        // The target position is fixed and ignores pos.
+        // The target position is fixed.
         transform.position = new Vector3(-3.5f, -1.8f, 0f);
 
 
